@@ -205,6 +205,7 @@ public class FollowThePath : MonoBehaviour
         {
             hit.collider.gameObject.GetComponentInParent<TeamControl>().nowMovePlayer = hit.collider.gameObject;
             hit.collider.gameObject.GetComponent<FollowThePath>().moveAllowed = true;
+            hit.collider.gameObject.GetComponent<FollowThePath>().isBackdoMove = false;
             hit.collider.gameObject.GetComponentInParent<TeamControl>().isExistButton = false;
         }
     }

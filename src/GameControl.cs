@@ -87,6 +87,7 @@ public class GameControl : MonoBehaviour
     private void set_penaltySpot(string num)
     {
         penaltySpot = int.Parse(num);
+        penaltyBlockIndex = penaltySpot;
         Debug.Log("벌칙칸: " + penaltySpot);
     }
     private void set_penaltyNum(string num)
