@@ -17,9 +17,7 @@ namespace UnityEngine
         static readonly List<(double at, MonoBehaviour owner, IEnumerator routine)> routines = new List<(double, MonoBehaviour, IEnumerator)>();
         static bool loaded;
         internal static double now;
-        internal static bool quit;
-
-        public static bool HasQuit => quit;
+        public static bool HasQuit { get; internal set; }
 
         /// <summary>Loads the built scene: Awake for every object active in hierarchy, in creation order.</summary>
         public static void Load()
@@ -75,9 +73,10 @@ namespace UnityEngine
 
         internal static void Awaken(GameObject go)
         {
+            if (!loaded) return;
             foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToArray())
             {
-                if (loaded && !b.awoken)
+                if (!b.awoken)
                 {
                     b.awoken = true;
                     Call(b, "Awake");

@@ -134,7 +134,7 @@ namespace UnityEngine
     public static class Application
     {
         /// <summary>The player loop ends after the current frame.</summary>
-        public static void Quit() => Engine.quit = true;
+        public static void Quit() => Engine.HasQuit = true;
     }
 
     [AttributeUsage(AttributeTargets.Field)]
