@@ -171,7 +171,7 @@ public class FollowThePath : MonoBehaviour
                     isEnd = true;
                     
                     Debug.Log("136 isEnd : " + isEnd);
-                    if(!transform.GetComponentInParent<TeamControl>().isCatchDialog || !transform.GetComponentInParent<TeamControl>().isOverlapDialog || !transform.GetComponentInParent<TeamControl>().isPenaltyDialog)
+                    if(!transform.GetComponentInParent<TeamControl>().isCatchDialog && !transform.GetComponentInParent<TeamControl>().isOverlapDialog && !transform.GetComponentInParent<TeamControl>().isPenaltyDialog)
                     {
                         roll_btn.interactable = true;
                     }                   
@@ -180,7 +180,7 @@ public class FollowThePath : MonoBehaviour
                 {
                     isEnd = true;
                     Debug.Log("148 isEnd : " + isEnd);
-                    if (!transform.GetComponentInParent<TeamControl>().isCatchDialog || !transform.GetComponentInParent<TeamControl>().isOverlapDialog || !transform.GetComponentInParent<TeamControl>().isPenaltyDialog)
+                    if (!transform.GetComponentInParent<TeamControl>().isCatchDialog && !transform.GetComponentInParent<TeamControl>().isOverlapDialog && !transform.GetComponentInParent<TeamControl>().isPenaltyDialog)
                     {
                         roll_btn.interactable = true;
                     }

@@ -143,7 +143,7 @@ public class GameControl : MonoBehaviour
     {
         // Turn handling starts only after the settings have been entered, since every setting
         // starts at -1.
-        if (teamNumber != -1 && penaltyNum != -1 && penaltyNum != -1 && overlapNum != -1 && loseNum != -1)
+        if (teamNumber != -1 && penaltySpot != -1 && penaltyNum != -1 && overlapNum != -1 && catchNum != -1 && loseNum != -1)
         {
             plusChanceText.ChanceTextSet();
             // Handover needs at least |throw| steps, the piece to have really moved, no open

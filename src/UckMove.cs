@@ -69,8 +69,9 @@ public class UckMove : MonoBehaviour {
             yutResultText.ResultTextSet();
         }
         else {
-            // Before the landing check passes, speed keeps dropping by 0.1 each frame.
-            moveSpeed -= 0.1f;
+            // Before the landing check passes, speed keeps dropping by 6 a second (0.1 a frame at
+            // 60 frames a second), so the sticks land at the same time at any frame rate.
+            moveSpeed -= 6f * Time.deltaTime;
         }
         if (Move) {
             anim.SetInteger("RL_turn", turnState);
@@ -92,7 +93,7 @@ public class UckMove : MonoBehaviour {
         gameObject.transform.position = originalPos;
         Vector3 originalscale = new Vector3(0.2f, 0.2f , 0.2f);
         gameObject.transform.localScale = originalscale;
-        transform.Rotate(0, 0, 0);
+        transform.rotation = Quaternion.identity;
         yutResultText.TextReset();
     }
 

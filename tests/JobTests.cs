@@ -8,12 +8,12 @@ public class JobTests
     [Fact]
     public void SettingsHideTheTeamsBeyondTheCountAndStartTheTurns()
     {
-        string[] screens = Play("set teamNum 3", "click master_1", "click who_button_2", "set penaltyNum 1", "set overlapNum 1", "set loseNum 1").Split("== screen");
+        string[] screens = Play("set teamNum 3", "click master_1", "click who_button_2", "set penaltySpot 13", "set penaltyNum 1", "set overlapNum 1", "set catchNum 1", "set loseNum 1").Split("== screen");
         Assert.Contains("whiskey_left: 3", screens[3]);
         Assert.DoesNotContain("cocktail_left", screens[3]);
         Assert.Contains("piece soju_1: square 1", screens[3]);
-        Assert.Contains("whosTurn: 소주 팀 차례!", screens[5]);
-        Assert.Contains("whosTurn: 맥주 팀 차례!", screens[6]);
+        Assert.Contains("whosTurn: 소주 팀 차례!", screens[7]);
+        Assert.Contains("whosTurn: 맥주 팀 차례!", screens[8]);
     }
 
     [Fact]

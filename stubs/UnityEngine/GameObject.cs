@@ -94,6 +94,7 @@ namespace UnityEngine
     {
         public Vector3 position;
         public Vector3 localScale = new Vector3(1f, 1f, 1f);
+        public Quaternion rotation = Quaternion.identity;
 
         public Transform parent { get; set; }
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: vectors, time, log, random numbers, input, camera, 2D hits,
-// sprites, animator, waits and quitting, as far as the game's scripts use them.
+// rotations, sprites, animator, waits and quitting, as far as the game's scripts use them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -50,6 +50,14 @@ namespace UnityEngine
             float part = maxDistanceDelta / distance;
             return new Vector2(current.x + (target.x - current.x) * part, current.y + (target.y - current.y) * part);
         }
+    }
+
+    /// <summary>A rotation; like Rotate, only the screen would show it.</summary>
+    public struct Quaternion
+    {
+        public float x, y, z, w;
+
+        public static Quaternion identity => new Quaternion { w = 1f };
     }
 
     /// <summary>Game time is simulated: every frame is a fixed sixtieth of a second.</summary>
