@@ -36,7 +36,6 @@ public class WhoButton : MonoBehaviour
     /// </summary>
     public void button_new_clicked()
     {
-        GameObject tmp;
         for (int i = 0; i < teams.Length; i++)
         {
             if (teams[i].GetComponent<TeamControl>().isWhoDialog)
@@ -51,16 +50,15 @@ public class WhoButton : MonoBehaviour
             if (!player.GetComponent<FollowThePath>().isWin && !player.GetComponent<FollowThePath>().isActive)
             {
                 
-                tmp = player;
-                tmp.SetActive(true);
-                tmp.GetComponent<FollowThePath>().isActive = true;
-                NowTeam.GetComponent<TeamControl>().nowMovePlayer = tmp;
-                tmp.GetComponent<FollowThePath>().moveAllowed = true;
-                tmp.transform.position = tmp.GetComponent<FollowThePath>().waypoints[0].position;
+                player.SetActive(true);
+                player.GetComponent<FollowThePath>().isActive = true;
+                NowTeam.GetComponent<TeamControl>().nowMovePlayer = player;
+                player.GetComponent<FollowThePath>().moveAllowed = true;
+                player.transform.position = player.GetComponent<FollowThePath>().waypoints[0].position;
                 NowTeam.GetComponent<TeamControl>().noStartPlayer--;
                 // The coroutine runs on the piece's own FollowThePath, so it stops if that piece
                 // is deactivated.
-                tmp.GetComponent<FollowThePath>().StartCoroutine(tmp.GetComponent<FollowThePath>().Move());
+                player.GetComponent<FollowThePath>().StartCoroutine(player.GetComponent<FollowThePath>().Move());
                 break;
             }
         }
