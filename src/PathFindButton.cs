@@ -68,9 +68,8 @@ public class PathFindButton : MonoBehaviour
         }
 
         playerOn5.GetComponent<FollowThePath>().manager.Move_dialog.SetActive(false);
-        // The pre-increment already stores the new value, so the assignment adds nothing further.
-        playerOn5.GetComponent<FollowThePath>().wayPointIndex = ++playerOn5.GetComponent<FollowThePath>().wayPointIndex;
-        playerOn5.GetComponent<FollowThePath>().startPointIndex = ++playerOn5.GetComponent<FollowThePath>().startPointIndex;
+        playerOn5.GetComponent<FollowThePath>().wayPointIndex++;
+        playerOn5.GetComponent<FollowThePath>().startPointIndex++;
         playerOn5.GetComponent<FollowThePath>().transform.position = Vector2.MoveTowards(playerOn5.GetComponent<FollowThePath>().transform.position, playerOn5.GetComponent<FollowThePath>().waypoints[playerOn5.GetComponent<FollowThePath>().wayPointIndex].transform.position, playerOn5.GetComponent<FollowThePath>().moveSpeed * Time.deltaTime);
         playerOn5.GetComponent<FollowThePath>().isDialog = false;
 
