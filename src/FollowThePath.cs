@@ -91,29 +91,29 @@ public class FollowThePath : MonoBehaviour
                     if (startPointIndex == 5)
                     {
                         isDialog = true;
-                        manager.button_1_text.GetComponent<Text>().text = "↙\uFE0E";
-                        manager.button_2_text.GetComponent<Text>().text = "←"; //좌
+                        manager.button_1_text.text = "↙\uFE0E";
+                        manager.button_2_text.text = "←"; //좌
                         manager.Move_dialog.SetActive(true);
                     }
                     else if (startPointIndex == 10)
                     {
                         isDialog = true;
-                        manager.button_1_text.GetComponent<Text>().text = "↘\uFE0E";
-                        manager.button_2_text.GetComponent<Text>().text = "↓"; //하
+                        manager.button_1_text.text = "↘\uFE0E";
+                        manager.button_2_text.text = "↓"; //하
                         manager.Move_dialog.SetActive(true);
                     }
                     else if(startPointIndex == 22)
                     {
                         isDialog = true;
-                        manager.button_1_text.GetComponent<Text>().text = "↘\uFE0E";
-                        manager.button_2_text.GetComponent<Text>().text = "↙\uFE0E";
+                        manager.button_1_text.text = "↘\uFE0E";
+                        manager.button_2_text.text = "↙\uFE0E";
                         manager.Move_dialog.SetActive(true);
                     }
                     else if(startPointIndex == 27)
                     {
                         isDialog = true;
-                        manager.button_1_text.GetComponent<Text>().text = "↙\uFE0E";
-                        manager.button_2_text.GetComponent<Text>().text = "↘\uFE0E";
+                        manager.button_1_text.text = "↙\uFE0E";
+                        manager.button_2_text.text = "↘\uFE0E";
                         manager.Move_dialog.SetActive(true);
                     }
                     else if (wayPointIndex == 24)
@@ -132,7 +132,7 @@ public class FollowThePath : MonoBehaviour
                         // Reaching 30 takes howManyValue pieces off the team's remaining count, so
                         // a stack of 2 finishes two pieces at once.
                         transform.parent.GetComponent<TeamControl>().leftPlayer -= howManyValue;
-                        transform.parent.GetComponent<TeamControl>().left_player_text.GetComponent<Text>().text = transform.parent.GetComponent<TeamControl>().leftPlayer.ToString();
+                        transform.parent.GetComponent<TeamControl>().left_player_text.text = transform.parent.GetComponent<TeamControl>().leftPlayer.ToString();
                         if (transform.parent.GetComponent<TeamControl>().nowMovePlayer.GetComponent<FollowThePath>().wayPointIndex == 30)
                         {
                             isWin = true;

@@ -267,13 +267,13 @@ public class GameControl : MonoBehaviour
             if (teamList[0].GetComponent<TeamControl>().leftPlayer==0)
             {
                 whoWinsText.gameObject.SetActive(true);
-                whoWinsText.GetComponent<Text>().text = "소주 팀 승리!";
+                whoWinsText.text = "소주 팀 승리!";
                 gameOver = true;
             }
             if (teamList[1].GetComponent<TeamControl>().leftPlayer == 0)
             {
                 whoWinsText.gameObject.SetActive(true);
-                whoWinsText.GetComponent<Text>().text = "맥주 팀 승리!";
+                whoWinsText.text = "맥주 팀 승리!";
                 gameOver = true;
             }
             if (teamNumber >= 3)
@@ -282,7 +282,7 @@ public class GameControl : MonoBehaviour
                 if (teamList[2].GetComponent<TeamControl>().leftPlayer == 0)
                 {
                     whoWinsText.gameObject.SetActive(true);
-                    whoWinsText.GetComponent<Text>().text = "양주 팀 승리!";
+                    whoWinsText.text = "양주 팀 승리!";
                     gameOver = true;
                 }
             }
@@ -292,7 +292,7 @@ public class GameControl : MonoBehaviour
                 if (teamList[3].GetComponent<TeamControl>().leftPlayer == 0)
                 {
                     whoWinsText.gameObject.SetActive(true);
-                    whoWinsText.GetComponent<Text>().text = "칵테일 팀 승리!";
+                    whoWinsText.text = "칵테일 팀 승리!";
                     gameOver = true;
                 }
             }
